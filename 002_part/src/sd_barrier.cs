@@ -1,0 +1,44 @@
+using System;
+
+using UnityEngine;
+
+[Serializable]
+[ExecuteInEditMode()]
+public class sd_barrier : MonoBehaviour
+{
+	public BarrierSkin skin = BarrierSkin.Normal;
+	public Material skin1;
+	public Material skin2;
+	public Material skin3;
+	public GameObject[] objects;
+	/// <summary>
+	/// Also runs in the editor because of ExecuteInEditMode, so listed parts show the chosen skin
+	/// there.
+	/// </summary>
+	public virtual void Awake()
+	{
+		BarrierSkin barrierSkin1 = skin;
+		// A skin outside these three leaves every material unchanged.
+		if (barrierSkin1 == BarrierSkin.Normal)
+		{
+			foreach (GameObject gameObject in objects)
+			{
+				gameObject.renderer.material = skin1;
+			}
+		}
+		else if (barrierSkin1 == BarrierSkin.Stripes)
+		{
+			foreach (GameObject gameObject in objects)
+			{
+				gameObject.renderer.material = skin2;
+			}
+		}
+		else if (barrierSkin1 == BarrierSkin.Blue)
+		{
+			foreach (GameObject gameObject in objects)
+			{
+				gameObject.renderer.material = skin3;
+			}
+		}
+	}
+}
