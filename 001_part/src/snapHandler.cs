@@ -4,7 +4,7 @@ public class snapHandler : MonoBehaviour {
 
 	public damageTransfer damage;
 
-	public carParkDetector parkArea;
+	public parkDetector parkArea;
 
 	public Transform cameraAnchor;
 
