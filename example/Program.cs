@@ -64,6 +64,7 @@ public static class Scene
 		levelHandler level = Main.instance.currentLevel = make("Level").AddComponent<levelHandler>();
 		carController car = level.carControl = make("Car", level).AddComponent<carController>();
 		GameObject trailer = make("Trailer", level, -6);
+		car.lights = new[] { car.gameObject.AddComponent<Light>() };
 		snap = car.gameObject.AddComponent<snapHandler>();
 		snap.damage = trailer.AddComponent<damageTransfer>();
 		snap.parkArea = make("ParkArea", trailer.transform).AddComponent<parkDetector>();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only the members that the game and the example call.
+// Stand-in for the Unity engine: only the members that are called.
 using System;
 using System.Collections.Generic;
 using System.Numerics;

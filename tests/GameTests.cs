@@ -74,7 +74,7 @@ public class GameTests
 			Scene.update();
 			seen += $"{snap.bodyOther.isKinematic} {snap.damage.enabled} {snap.parkArea.renderer.enabled} {snap.cameraAnchor.localPosition.z} {Main.instance.currentLevel.carControl.lights.Length}, ";
 		}
-		Assert.Equal("True False False 0 0, False True True -5 1, False True True -5 1, ", seen);
+		Assert.Equal("True False False 0 1, False True True -5 2, False True True -5 2, ", seen);
 		CharacterJoint joint = snap.gameObject.GetComponent<CharacterJoint>();
 		Assert.True(joint.connectedBody == snap.bodyOther && !joint.autoConfigureConnectedAnchor);
 		Assert.Equal(snap.snapA.localPosition, joint.anchor);
