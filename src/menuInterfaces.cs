@@ -67,7 +67,7 @@ public class menuInterfaces : MonoBehaviour {
 
 		DynamicAds.refreshAdvert();
 
-		switch ((int)id)
+		switch (id)
 		{
 			case MAIN_MENU:
 				mainMenu.SetActive(true);

@@ -17,23 +17,22 @@ public class sd_barrier : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		BarrierSkin barrierSkin1 = skin;
 		// A skin outside these three leaves every material unchanged.
-		if (barrierSkin1 == BarrierSkin.Normal)
+		if (skin == BarrierSkin.Normal)
 		{
 			foreach (GameObject gameObject in objects)
 			{
 				gameObject.renderer.material = skin1;
 			}
 		}
-		else if (barrierSkin1 == BarrierSkin.Stripes)
+		else if (skin == BarrierSkin.Stripes)
 		{
 			foreach (GameObject gameObject in objects)
 			{
 				gameObject.renderer.material = skin2;
 			}
 		}
-		else if (barrierSkin1 == BarrierSkin.Blue)
+		else if (skin == BarrierSkin.Blue)
 		{
 			foreach (GameObject gameObject in objects)
 			{
