@@ -31,7 +31,7 @@ public class menuInterfaces : MonoBehaviour {
 	/// <summary>
 	/// Setups the interface menu.
 	/// </summary>
-	/// <param name="id">Int value used to selet menu to display.</param>
+	/// <param name="id">Int value used to select menu to display.</param>
 	public void setupMenu(int id)
 	{
 		Transform nextLookAt;

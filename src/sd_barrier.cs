@@ -20,23 +20,23 @@ public class sd_barrier : MonoBehaviour
 		// A skin outside these three leaves every material unchanged.
 		if (skin == BarrierSkin.Normal)
 		{
-			foreach (GameObject gameObject in objects)
+			foreach (GameObject part in objects)
 			{
-				gameObject.renderer.material = skin1;
+				part.renderer.material = skin1;
 			}
 		}
 		else if (skin == BarrierSkin.Stripes)
 		{
-			foreach (GameObject gameObject in objects)
+			foreach (GameObject part in objects)
 			{
-				gameObject.renderer.material = skin2;
+				part.renderer.material = skin2;
 			}
 		}
 		else if (skin == BarrierSkin.Blue)
 		{
-			foreach (GameObject gameObject in objects)
+			foreach (GameObject part in objects)
 			{
-				gameObject.renderer.material = skin3;
+				part.renderer.material = skin3;
 			}
 		}
 	}
