@@ -38,8 +38,9 @@ public static class Scene
 	// Sends Awake, then Start, to the objects made from index first on.
 	static void load(int first)
 	{
-		foreach (string message in new[] { "Awake", "Start" })
-			objects.Skip(first).ToList().ForEach(o => o.SendMessage(message));
+		List<GameObject> loaded = objects.Skip(first).ToList();
+		loaded.ForEach(o => o.SendMessage("Awake"));
+		loaded.ForEach(o => o.SendMessage("Start"));
 	}
 
 	public static void loadMenu()
